@@ -5,9 +5,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 
-using Infragistics.Shared;
-using Infragistics.Shared.Serialization;
-
 namespace Infragistics.Win.AppStyling.Runtime
 {
 	#region ResourceSettingsComparer

@@ -14,11 +14,8 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Infragistics.Shared;
-
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
-using Infragistics.Win.UltraWinToolbars;
 
 namespace Infragistics.Win.AppStyling.Runtime
 {
@@ -390,8 +387,8 @@ namespace Infragistics.Win.AppStyling.Runtime
 			else
 			{
 				// Takes the node just above the deleted one, e.g. deleting index 2 of 3 gives
-				// index 1; for the first node the index stays 0.
-				nextNodeIndex = currentNodeIndex > 0 ? currentNodeIndex - 1 : currentNodeIndex;
+				// index 1; for the first node, the one below it.
+				nextNodeIndex = currentNodeIndex > 0 ? currentNodeIndex - 1 : currentNodeIndex + 1;
 				UltraTreeNode node = this.treStyleSets.Nodes[nextNodeIndex];
 				nextStyleSet = node.Tag as StyleSetSettings;
 			}
