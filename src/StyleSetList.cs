@@ -151,7 +151,7 @@ namespace Infragistics.Win.AppStyling.Runtime
 					return node;
 			}
 			
-			UltraTreeNode newNode = nodes.Add( (string)null, category );
+			UltraTreeNode newNode = nodes.Add( null, category );
 			
 			newNode.Override.NodeAppearance = 
 				this.treStyleSets.Appearances["ClosedFolder"];
@@ -284,12 +284,11 @@ namespace Infragistics.Win.AppStyling.Runtime
 			{
 				return;
 			}
-			StyleSetSettings styleSet = null;
 			if ( node.Tag == null )
 			{
 				return;
 			}
-			styleSet = node.Tag as StyleSetSettings;
+			StyleSetSettings styleSet = node.Tag as StyleSetSettings;
 			if ( this.SelectedStyleSet == styleSet )
 			{
                 this.OnStyleSetSelectionCancelled();
