@@ -372,16 +372,16 @@ namespace Infragistics.Win.AppStyling.Runtime
 
 			StyleSetSettings styleSetBeingDeleted = this.SelectedStyleSet;
 
-			// Determine which node to select after deleteing the specified one
+			// Determine which node to select after deleting the specified one
 			//
 			int	currentNodeIndex	= this.treStyleSets.SelectedNodes[0].Index;
 			int nextNodeIndex		= 0;
 			// The number of sets left after the deletion; zero means nothing remains to select.
-			int treeCount			= this.treStyleSets.Nodes.Count - 1;
+			int remainingNodeCount	= this.treStyleSets.Nodes.Count - 1;
 
 			StyleSetSettings nextStyleSet = null;
 
-			if ( treeCount == 0 ) // no other style sets
+			if ( remainingNodeCount == 0 ) // no other style sets
 				nextStyleSet = null;
 			else
 			{
